@@ -1066,6 +1066,188 @@ namespace SensorManager
 			}
 		}
 
+		public string XmlReadConfiguration(string strClau)
+		{
+			try
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.Load(strAppDataPath + "\\CSM.xml");
+				return doc.DocumentElement[strClau].InnerText;
+			}
+			catch
+			{
+				return "";
+			}
+		}
+
+		public void XmlWriteConfiguration(string strClau, string strValor)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.Load(strAppDataPath + "\\CSM.xml");
+			doc.DocumentElement[strClau].InnerText = strValor;
+			doc.Save(strAppDataPath + "\\CSM.xml");
+		}
+
+		void DemanaScanWifi()
+		{
+			EnviaReportComando('s');
+			RebreDades();
+		}
+
+		// Cada trama: byte 2, la lletra de la comanda, el text i byte 3. Només la resposta
+		// a aquesta comanda torna a posar boBenRebut.
+		void EnviaReport(char chComanda, string strText)
+		{
+			boBenRebut = false;
+			byte[] byTrama = Encoding.ASCII.GetBytes((char)2 + chComanda.ToString() + strText + (char)3);
+			serialConnection1.Write(byTrama, 0, byTrama.Length);
+		}
+
+		void EnviaReportComando(char chComanda)
+		{
+			EnviaReport(chComanda, "");
+		}
+
+		void EnviaReportAjust()
+		{
+			EnviaReport('A', decAjust.ToString(CultureInfo.InvariantCulture));
+		}
+
+		void EnviaReportServer1()
+		{
+			EnviaReport('C', "01" + textBoxLinkData.Text);
+		}
+
+		void EnviaReportServer2()
+		{
+			EnviaReport('C', "02" + textBoxLinkOrder.Text);
+		}
+
+		void EnviaReportServer3()
+		{
+			EnviaReport('C', "03" + textBoxHost.Text);
+		}
+
+		void EnviaReportServer4()
+		{
+			EnviaReport('C', "04" + textBoxToken.Text);
+		}
+
+		void EnviaReportServer5()
+		{
+			EnviaReport('C', "05" + Convert.ToInt32(numericUpDownTpsPro.Value));
+		}
+
+		void EnviaReportServer6()
+		{
+			EnviaReport('C', "11" + (checkBoxUnderRangeOverLoad.Checked ? "0" : "1"));
+		}
+
+		void EnviaReportServer7()
+		{
+			EnviaReport('C', "19" + (comboBoxProtocol.Text == "Sentilo JSON" ? "S" : "U"));
+		}
+
+		void EnviaReportServer8()
+		{
+			EnviaReport('C', "20" + Convert.ToInt32(numericUpDownPort.Value).ToString("00000"));
+		}
+
+		void EnviaReportModem1()
+		{
+			EnviaReport('C', "07" + textBoxAPN.Text);
+		}
+
+		void EnviaReportModem2()
+		{
+			EnviaReport('C', "08" + textBoxAPNuser.Text);
+		}
+
+		void EnviaReportModem3()
+		{
+			EnviaReport('C', "09" + textBoxAPNpass.Text);
+		}
+
+		void EnviaReportModem4()
+		{
+			EnviaReport('C', "10" + textBoxSIMpin.Text);
+		}
+
+		static string Adreca(NumericUpDown nud1, NumericUpDown nud2, NumericUpDown nud3, NumericUpDown nud4)
+		{
+			return nud1.Value + "." + nud2.Value + "." + nud3.Value + "." + nud4.Value;
+		}
+
+		void EnviaReportEthernet1()
+		{
+			EnviaReport('C', "14" + (checkBoxEthernetDHCP.Checked ? "1" : "0"));
+		}
+
+		void EnviaReportEthernet2()
+		{
+			EnviaReport('C', "15" + Adreca(numericUpDownEthernetGateway1, numericUpDownEthernetGateway2, numericUpDownEthernetGateway3, numericUpDownEthernetGateway4));
+		}
+
+		void EnviaReportEthernet3()
+		{
+			EnviaReport('C', "16" + Adreca(numericUpDownEthernetIP1, numericUpDownEthernetIP2, numericUpDownEthernetIP3, numericUpDownEthernetIP4));
+		}
+
+		void EnviaReportEthernet4()
+		{
+			EnviaReport('C', "17" + Adreca(numericUpDownEthernetSubnet1, numericUpDownEthernetSubnet2, numericUpDownEthernetSubnet3, numericUpDownEthernetSubnet4));
+		}
+
+		void EnviaReportEthernet5()
+		{
+			EnviaReport('C', "18" + Adreca(numericUpDownEthernetDNS1, numericUpDownEthernetDNS2, numericUpDownEthernetDNS3, numericUpDownEthernetDNS4));
+		}
+
+		void EnviaReportWiFi1()
+		{
+			EnviaReport('C', "12" + textBoxESSID.Text);
+		}
+
+		void EnviaReportWiFi2()
+		{
+			EnviaReport('C', "14" + (checkBoxWiFiDHCP.Checked ? "1" : "0"));
+		}
+
+		void EnviaReportWiFi3()
+		{
+			EnviaReport('C', "15" + Adreca(numericUpDownWiFiGateway1, numericUpDownWiFiGateway2, numericUpDownWiFiGateway3, numericUpDownWiFiGateway4));
+		}
+
+		void EnviaReportWiFi4()
+		{
+			EnviaReport('C', "16" + Adreca(numericUpDownWiFiIP1, numericUpDownWiFiIP2, numericUpDownWiFiIP3, numericUpDownWiFiIP4));
+		}
+
+		void EnviaReportWiFi5()
+		{
+			EnviaReport('C', "17" + Adreca(numericUpDownWiFiSubnet1, numericUpDownWiFiSubnet2, numericUpDownWiFiSubnet3, numericUpDownWiFiSubnet4));
+		}
+
+		void EnviaReportWiFi6()
+		{
+			EnviaReport('C', "18" + Adreca(numericUpDownWiFiDNS1, numericUpDownWiFiDNS2, numericUpDownWiFiDNS3, numericUpDownWiFiDNS4));
+		}
+
+		void EnviaReportWiFi7()
+		{
+			EnviaReport('C', "13" + TextBoxPassword.Text);
+		}
+
+		void EnviaReportLoop1()
+		{
+			EnviaReport('C', "05" + Convert.ToInt32(numericUpDownTpsProLoop.Value));
+		}
+
+		void EnviaReportIterface(string strInterficie)
+		{
+			EnviaReport('C', "06" + strInterficie);
+		}
+
 	}
 
 }

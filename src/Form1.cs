@@ -16,6 +16,158 @@ namespace SensorManager
 {
     public partial class Form1 : Form
     {
+        public ResourceManager rm = new ResourceManager("SensorManager.Strings", typeof(Form1).Assembly);
+        string culture;
+        string strStartupPath;
+        string strAppDataPath;
+        string strInterface;
+        string strModel;
+        string strVersion = "";
+        string strSerial;
+        string strAjustSensibilitat;
+        decimal decAjustSensibilitat;
+        decimal decAjust;
+        int intBatteryLevel;
+        int intCoverageLevel;
+        bool boEthernet;
+        bool boModem;
+        bool boWifi;
+        bool boLoop;
+        bool boBat;
+        bool boRAM;
+        bool boNivellNormal;
+        bool boSerdat;
+        bool boBenRebut;
+        bool boAtura;
+        public bool boPassword;
+        string strAuxiGateway = "";
+        string strAuxiIP = "";
+        string strAuxiMask = "";
+        string strAuxiDNS = "";
+        string[] strSplitAuxiGateway;
+        string[] strSplitAuxiIP;
+        string[] strSplitAuxiMask;
+        string[] strSplitAuxiDNS;
+        string strRespostaModulWifi;
+
+        public Form1()
+        {
+            InitializeComponent();
+
+            strStartupPath = Application.StartupPath;
+            strAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            System.IO.Directory.CreateDirectory(strAppDataPath);
+            culture = XmlReadConfiguration("Culture");
+
+            // Les imatges de bateria, cobertura i wifi no hi son: es posen imatges en blanc.
+            for (int i = 0; i < 19; i++)
+            {
+                if (i < 5)
+                {
+                    imageList1.Images.Add(new Bitmap(16, 16));
+                }
+                imageList2.Images.Add(new Bitmap(16, 16));
+            }
+        }
+
+        void Form1_Shown(object sender, EventArgs e)
+        {
+            CreaXMLnou();
+            try
+            {
+                serialConnection1.PortName = XmlReadConfiguration("COM");
+                serialConnection1.Open();
+            }
+            catch
+            {
+                MessageBox.Show(rm.GetString("error de comunicacion"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            EnviaReportComando('0');
+            Retard(500);
+            serialConnection1.DiscardInBuffer();
+            EnviaReportComando('H');
+            RebreDades();
+            EnviaReportComando('I');
+            RebreDades();
+            EnviaReportComando('P');
+            RebreDades();
+            if (boModem)
+            {
+                EnviaReportComando('M');
+                RebreDades();
+            }
+            else if (boWifi)
+            {
+                EnviaReportComando('W');
+                RebreDades();
+            }
+
+            if (!boModem)
+            {
+                tabControlTA120.TabPages.Remove(tabPageModem);
+            }
+            if (!boEthernet)
+            {
+                tabControlTA120.TabPages.Remove(tabPageEthernet);
+            }
+            if (!boWifi)
+            {
+                tabControlTA120.TabPages.Remove(tabPageWiFi);
+            }
+            if (!boLoop)
+            {
+                tabControlTA120.TabPages.Remove(tabPageLoop);
+            }
+            PestanyaCalibrar();
+
+            EnviaReportComando('1');
+            while (!boAtura)
+            {
+                RebreDades();
+                Retard(1000);
+            }
+            serialConnection1.Close();
+            Close();
+        }
+
+        void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Amb el port obert, la finestra es tanca quan el bucle de lectura ha acabat.
+            if (serialConnection1.IsOpen)
+            {
+                e.Cancel = true;
+                boAtura = true;
+                EnviaReportComando('0');
+            }
+        }
+
+        bool RebreDades()
+        {
+            return RebrePaquet(null);
+        }
+
+        bool myTimer(long startTicks, int ms)
+        {
+            return DateTime.Now.Ticks - startTicks < ms * TimeSpan.TicksPerMillisecond;
+        }
+
+        void Retard(int ms)
+        {
+            long LastDateTime = DateTime.Now.Ticks;
+            while (myTimer(LastDateTime, ms))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        void GuardaAjustament_TXT(string strText)
+        {
+            System.IO.File.AppendAllText(strAppDataPath + "\\Ajustaments.txt", DateTime.Now.ToString() + "\tT" + strSerial + "\t" + strText + Environment.NewLine);
+        }
+
         /// <summary>
         /// Reads one framed reply from the serial port and applies it to form state according to
         /// the command byte at index 1. Returns true whenever any bytes arrived, even if the
