@@ -535,6 +535,7 @@ namespace SensorManager
 			{
 				MessageBox.Show(rm.GetString("ajuste sensibilidad"), rm.GetString("Atencion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				decAjust = decAjust - 0.1m;
+				labelAjust.Text = decAjust.ToString();
 				buttonOK.Enabled = false;
 			}
 			else
@@ -555,6 +556,7 @@ namespace SensorManager
 			{
 				MessageBox.Show(rm.GetString("ajuste sensibilidad"), rm.GetString("Atencion"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				decAjust = decAjust + 0.1m;
+				labelAjust.Text = decAjust.ToString();
 				buttonOK.Enabled = false;
 			}
 			else
