@@ -955,7 +955,11 @@ namespace SensorManager
 			{
 			   e.CellStyle.BackColor = Color.Green;
 			   e.CellStyle.SelectionBackColor = Color.Green;
-			   dataGridViewWiFi.Rows[e.RowIndex].Selected = true;
+			   // Tornar a seleccionar la fila la torna a pintar, i sense fi.
+			   if (!dataGridViewWiFi.Rows[e.RowIndex].Selected)
+			   {
+			       dataGridViewWiFi.Rows[e.RowIndex].Selected = true;
+			   }
 			}
 		}
 

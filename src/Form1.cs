@@ -302,12 +302,13 @@ namespace SensorManager
                                 boNivellNormal = true;
                                 // The OK button stays disabled on firmware below 1.20. If no 'I'
                                 // reply has set strVersion, Decimal.Parse throws and the catch
-                                // hides the tab control.
+                                // hides the tab control. On the settings pages the Pestanya
+                                // methods enable it, as the password allows.
                                 if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) < Decimal.Parse("1.20", System.Globalization.CultureInfo.InvariantCulture))
                                 {
                                     buttonOK.Enabled = false;
                                 }
-                                else
+                                else if (tabControlTA120.SelectedIndex == 0)
                                 {
                                     buttonOK.Enabled = true;
                                 }
