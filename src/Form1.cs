@@ -59,7 +59,7 @@ namespace SensorManager
             System.IO.Directory.CreateDirectory(strAppDataPath);
             culture = XmlReadConfiguration("Culture");
 
-            // Les imatges de bateria, cobertura i wifi no hi son: es posen imatges en blanc.
+            // Les imatges de bateria, cobertura i wifi no hi són: es posen imatges en blanc.
             for (int i = 0; i < 19; i++)
             {
                 if (i < 5)

@@ -88,7 +88,8 @@ namespace SensorManager.Tests
         public static Step Until(Func<Form1, bool> condition) { return new Step { Until = condition }; }
 
         // An action runs while the form is not in the middle of reading a frame, as a user's
-        // click does. One that blocks, in a loop of the form's or in a dialog, is posted.
+        // click does. One that blocks, in a loop of the form's or in a dialog, is posted to a
+        // timer of its own.
         public static Step Act(Action<Form1> action) { return new Step { Act = action }; }
 
         public static Step Post(Action<Form1> action) { return new Step { Post = action }; }
@@ -157,7 +158,7 @@ namespace SensorManager.Tests
                     var form = new Form1();
                     var all = steps.SelectMany(x => x as Step[] ?? new[] { (Step)x }).Concat(new[] { Act(f => f.Close()) }).ToArray();
                     int step = 0;
-                    Action<Form1> pending = null;
+                    bool pending = false;
                     DateTime deadline = DateTime.Now.AddSeconds(60);
                     var timer = new System.Windows.Forms.Timer { Interval = 100 };
                     Action<Exception> fail = ex => error = error ?? ex;
@@ -191,14 +192,14 @@ namespace SensorManager.Tests
                             {
                                 throw new TimeoutException("step " + step + " did not happen");
                             }
-                            while (pending == null && step < all.Length && all[step].Box == null)
+                            while (!pending && step < all.Length && all[step].Box == null)
                             {
                                 if (all[step].Post != null)
                                 {
                                     // A timer of its own, so that this one goes on in the action's loop.
                                     var action = all[step++].Post;
                                     var once = new System.Windows.Forms.Timer { Interval = 10 };
-                                    pending = action;
+                                    pending = true;
                                     once.Tick += (s1, e1) =>
                                     {
                                         if (Reading())
@@ -206,7 +207,7 @@ namespace SensorManager.Tests
                                             return;
                                         }
                                         once.Stop();
-                                        pending = null;
+                                        pending = false;
                                         try { action(form); } catch (Exception ex) { fail(ex); }
                                     };
                                     once.Start();
@@ -236,10 +237,6 @@ namespace SensorManager.Tests
                     };
                     timer.Start();
                     Application.Run(form);
-                    while (error == null && Application.OpenForms.Count > 0 && DateTime.Now < deadline)
-                    {
-                        Application.DoEvents();
-                    }
                     timer.Dispose();
                 }
                 catch (Exception ex)
