@@ -10,13 +10,8 @@ import argparse, os, pty, select, signal, sys, time, tty
 parser = argparse.ArgumentParser()
 parser.add_argument("link")
 parser.add_argument("--modules", default="EB", help="module letters, in the order E M W L B R")
-parser.add_argument("--model", default="SL100")
 parser.add_argument("--firmware", default="3.00")
-parser.add_argument("--serial", default="000123")
 parser.add_argument("--sensitivity", type=float, default=0.0)
-parser.add_argument("--mac", default="00:1A:2B:3C:4D:5E")
-parser.add_argument("--imei", default="356938035643809")
-parser.add_argument("--wifi-mac", default="00:1A:2B:3C:4D:5F")
 parser.add_argument("--level", type=float, default=45.3)
 parser.add_argument("--battery", type=int, default=75)
 parser.add_argument("--signal", type=int, default=60, help="modem and WiFi signal, percent")
@@ -63,18 +58,17 @@ def answer(letter, text):
     elif letter == "H":
         send("H " + opts.modules.ljust(4)[:4])
     elif letter == "I":
-        send("I " + " ".join([opts.model.ljust(5)[:5], opts.firmware.ljust(5)[:5],
-                              opts.serial.ljust(6)[:6], format(state["sensitivity"], "+05.1f"),
-                              opts.mac.ljust(17)[:17]]) + "  ")
+        send("I SL100 " + opts.firmware.ljust(5)[:5] + " 000123 " + format(state["sensitivity"], "+05.1f")
+             + " 00:1A:2B:3C:4D:5E  ")
     elif letter == "P":
         if firmware >= 1.20:
             send("P\r\n" + "".join(value + "\r\n" for value in settings))
         else:
             send("P\r\n" + settings[0] + "\r\n" + settings[2] + "\r\n")
     elif letter == "M":
-        send("M " + opts.imei.ljust(15)[:15] + "  ")
+        send("M 356938035643809  ")
     elif letter == "W":
-        send("W " + opts.wifi_mac.ljust(17)[:17] + "  ")
+        send("W 00:1A:2B:3C:4D:5F  ")
     elif letter == "s":
         send("s#SCAN:Found %d\r\n" % len(networks) + "".join(
             "#%02d,%02d WPA2 %02d -%02d %s\r\n" % (i + 1, 6, int(quality), int(signal), ssid)
