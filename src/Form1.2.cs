@@ -52,9 +52,9 @@ namespace SensorManager
 						break;
 
 					case "tabPageServer":
-						boReport = true;
 						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
-						{  
+						{
+							boReport = true;
 							if (boPassword)
 							{
 								labelSaved.Text = rm.GetString("Guardando servidor");
@@ -168,6 +168,7 @@ namespace SensorManager
 								catch
 								{
 									MessageBox.Show(rm.GetString("error de comunicacion"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									boReport = false;
 									labelSaved.Text = "";
 									break;
 								}
@@ -181,9 +182,9 @@ namespace SensorManager
 						break;
 
 					case "tabPageModem":
-						boReport = true;
 						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
 						{
+							boReport = true;
 							if (boPassword)
 							{
 								labelSaved.Text = rm.GetString("Guardando modem");
@@ -244,6 +245,7 @@ namespace SensorManager
 								catch
 								{
 									MessageBox.Show(rm.GetString("error de comunicacion"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									boReport = false;
 									labelSaved.Text = "";
 									break;
 								}
@@ -257,9 +259,9 @@ namespace SensorManager
 						break;
 
 					case "tabPageEthernet":
-						boReport = true;
 						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
 						{
+							boReport = true;
 							if (boPassword)
 							{
 								labelSaved.Text = rm.GetString("Guardando ethernet");
@@ -335,17 +337,23 @@ namespace SensorManager
 								catch
 								{
 									MessageBox.Show(rm.GetString("error de comunicacion"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									boReport = false;
 									labelSaved.Text = "";
 									break;
 								}
+							}
+							else
+							{
+								MessageBox.Show(rm.GetString("se necesita password"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								boReport = false;
 							}
 						}
 						break;
 
 					case "tabPageWiFi":
-						boReport = true;
 						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
 						{
+							boReport = true;
 							if (boPassword)
 							{
 								labelSaved.Text = rm.GetString("Guardando wifi");
@@ -450,17 +458,23 @@ namespace SensorManager
 								catch
 								{
 									MessageBox.Show(rm.GetString("error de comunicacion"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									boReport = false;
 									labelSaved.Text = "";
 									break;
 								}
+							}
+							else
+							{
+								MessageBox.Show(rm.GetString("se necesita password"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								boReport = false;
 							}
 						}
 						break;
 
 					case "tabPageLoop":
-						boReport = true;
 						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
 						{
+							boReport = true;
 							if (boPassword)
 							{
 								labelSaved.Text = rm.GetString("Guardando loop");
@@ -482,9 +496,15 @@ namespace SensorManager
 								catch
 								{
 									MessageBox.Show(rm.GetString("error de comunicacion"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									boReport = false;
 									labelSaved.Text = "";
 									break;
 								}
+							}
+							else
+							{
+								MessageBox.Show(rm.GetString("se necesita password"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								boReport = false;
 							}
 						}
 						break;
@@ -514,7 +534,14 @@ namespace SensorManager
 			labelAjust.Visible = false;
 			labelAjust.Text = "";
 			boAtura = false;
-			EnviaReportComando('1');
+			try
+			{
+				EnviaReportComando('1');
+			}
+			catch
+			{
+				// Sense sensor: les lectures del bucle ja en mostren l'error.
+			}
 
 			while (!boAtura)
 			{

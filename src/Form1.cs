@@ -139,7 +139,14 @@ namespace SensorManager
             {
                 e.Cancel = true;
                 boAtura = true;
-                EnviaReportComando('0');
+                try
+                {
+                    EnviaReportComando('0');
+                }
+                catch
+                {
+                    // Sense sensor, el bucle s'acaba igualment.
+                }
             }
         }
 

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -94,6 +95,33 @@ namespace SensorManager.Tests
                         Assert.Equal("UltraLight 2.0", Text(f, "labelTA120Protocol"));
                         Assert.False(Get<CheckBox>(f, "checkBoxUnderRangeOverLoad").Checked);
                     }));
+            }
+        }
+
+        [Fact]
+        public void ASaveCutOffByALostLineIsNotShownAsSaved()
+        {
+            using (var sensor = new Sensor())
+            {
+                var port = (SerialPort)null;
+                Run(sensor,
+                    Started(),
+                    Unlock(),
+                    Act(f => SelectTab(f, "tabPageServer")),
+                    // The line is lost as the save begins, and is back once the error is shown.
+                    Act(f => Get<Label>(f, "labelSaved").TextChanged += (s, e) =>
+                    {
+                        if (Text(f, "labelSaved") == f.rm.GetString("Guardando servidor"))
+                        {
+                            (port = Get<SerialPort>(f, "serialConnection1")).Close();
+                        }
+                    }),
+                    Save(),
+                    Box("error de comunicacion"),
+                    Act(f => port.Open()),
+                    Until(f => new[] { "Guardado ok", "Guardado ko" }.Any(key => Text(f, "labelSaved") == f.rm.GetString(key))),
+                    Act(f => Assert.Equal(f.rm.GetString("Guardado ko"), Text(f, "labelSaved"))));
+                Assert.DoesNotContain(sensor.Received, command => command.StartsWith("C"));
             }
         }
 
