@@ -179,7 +179,7 @@ namespace SensorManager
         /// Reads one framed reply from the serial port and applies it to form state according to
         /// the command byte at index 1. Returns true whenever any bytes arrived, even if the
         /// command byte is unknown or the 'P' branch failed inside; returns false on timeout or
-        /// when an 'H', 'I' or 'S' payload fails to parse.
+        /// when an 'H', 'I', 'S' or 's' payload fails to parse.
         /// </summary>
         private bool RebrePaquet(byte[] ByPaquet)
         {
@@ -766,35 +766,42 @@ namespace SensorManager
                         labelNumMAC.Text = "" + (char)byDataRead[3] + (char)byDataRead[4] + (char)byDataRead[5] + (char)byDataRead[6] + (char)byDataRead[7] + (char)byDataRead[8] + (char)byDataRead[9] + (char)byDataRead[10] + (char)byDataRead[11] + (char)byDataRead[12] + (char)byDataRead[13] + (char)byDataRead[14] + (char)byDataRead[15] + (char)byDataRead[16] + (char)byDataRead[17] + (char)byDataRead[18] + (char)byDataRead[19];
                         break;
                     case (byte)'s':
-                        // The scan reply fills the whole buffer, so the text also includes
-                        // whatever is left after the real data. Entries are split on '#', and the
-                        // first two pieces are skipped as header.
-                        dataGridViewWiFi.Rows.Clear();
-                        dataGridViewWiFi.Refresh();
-                        strRespostaModulWifi = "";
-                        for (int k = 1; k < byDataRead.Length; k++)
+                        try
                         {
-                            strRespostaModulWifi += (char)byDataRead[k];
-                        }
-                        String[] stringSeparator = strRespostaModulWifi.Split('#');
-                        for (int k = 2; k < stringSeparator.Length; k++)
-                        {
-                            // Each entry's first five characters are skipped; the space-separated
-                            // token 4, cut at CR, is the SSID, and token 2 goes into the second
-                            // column, which is used for sorting. A shorter entry throws, and this
-                            // case has no try.
-                            String[] stringSeparatorINT2 = stringSeparator[k].Substring(5).Split(' ');
-                            String[] stringSeparatorSSID = stringSeparatorINT2[4].Split('\r');
+                            // The scan reply fills the whole buffer, so the text also includes
+                            // whatever is left after the real data. Entries are split on '#', and the
+                            // first two pieces are skipped as header.
+                            dataGridViewWiFi.Rows.Clear();
+                            dataGridViewWiFi.Refresh();
+                            strRespostaModulWifi = "";
+                            for (int k = 1; k < byDataRead.Length; k++)
+                            {
+                                strRespostaModulWifi += (char)byDataRead[k];
+                            }
+                            String[] stringSeparator = strRespostaModulWifi.Split('#');
+                            for (int k = 2; k < stringSeparator.Length; k++)
+                            {
+                                // Each entry's first five characters are skipped; the space-separated
+                                // token 4, cut at CR, is the SSID, and token 2 goes into the second
+                                // column, which is used for sorting. A shorter entry throws, and the
+                                // catch keeps the rows added before it.
+                                String[] stringSeparatorINT2 = stringSeparator[k].Substring(5).Split(' ');
+                                String[] stringSeparatorSSID = stringSeparatorINT2[4].Split('\r');
 
-                            dataGridViewWiFi.Rows.Add(stringSeparatorSSID[0]);
-                            // Row index k - 2 holds because rows were cleared above and each pass
-                            // adds exactly one row.
-                            dataGridViewWiFi[1, k - 2].Value = stringSeparatorINT2[2];
+                                dataGridViewWiFi.Rows.Add(stringSeparatorSSID[0]);
+                                // Row index k - 2 holds because rows were cleared above and each pass
+                                // adds exactly one row.
+                                dataGridViewWiFi[1, k - 2].Value = stringSeparatorINT2[2];
+                            }
+                            // The sort uses the column's text, so numbers are ordered as strings; for
+                            // example "10" sorts before "9".
+                            dataGridViewWiFi.Sort(dataGridViewWiFi.Columns[1], ListSortDirection.Ascending);
+                            dataGridViewWiFi.Refresh();
                         }
-                        // The sort uses the column's text, so numbers are ordered as strings; for
-                        // example "10" sorts before "9".
-                        dataGridViewWiFi.Sort(dataGridViewWiFi.Columns[1], ListSortDirection.Ascending);
-                        dataGridViewWiFi.Refresh();
+                        catch
+                        {
+                            return false;
+                        }
                         break;
                     case (byte)'v':
                         // 'v', 'o' and 'O' replies only confirm that the device received the

@@ -216,6 +216,21 @@ namespace SensorManager.Tests
         }
 
         [Fact]
+        public void AScanEntryThatCannotBeReadEndsTheListWithoutStoppingTheProgram()
+        {
+            using (var sensor = new Sensor("--modules", "WB", "--network", "office:65:45", "--network", "cafe#1:40:60", "--network", "lab:9:80"))
+            {
+                Run(sensor,
+                    Started(),
+                    Unlock(),
+                    Act(f => SelectTab(f, "tabPageWiFi")),
+                    Post(f => Click(f, "buttonReloadWiFi")),
+                    Until(f => Get<DataGridView>(f, "dataGridViewWiFi").Rows.Count == 2),
+                    Act(f => Assert.Equal("office", Get<DataGridView>(f, "dataGridViewWiFi")[0, 0].Value)));
+            }
+        }
+
+        [Fact]
         public void LoopPeriodIsSent()
         {
             using (var sensor = new Sensor("--modules", "LB"))
