@@ -794,7 +794,7 @@ namespace SensorManager
 			{
 				buttonOK.Enabled = true;
 			}
-			if (!panelServer.Visible)
+			if (!panelServer.Visible || !buttonOK.Enabled)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -817,7 +817,7 @@ namespace SensorManager
 			{
 				buttonOK.Enabled = true;
 			}
-			if (!panelEthernet.Visible)
+			if (!panelEthernet.Visible || !buttonOK.Enabled)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -840,7 +840,7 @@ namespace SensorManager
 			{
 				buttonOK.Enabled = true;
 			}
-			if (!panelModem.Visible)
+			if (!panelModem.Visible || !buttonOK.Enabled)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -863,7 +863,7 @@ namespace SensorManager
 			{
 				buttonOK.Enabled = true;
 			}
-			if (!panelWifi.Visible)
+			if (!panelWifi.Visible || !buttonOK.Enabled)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -1053,7 +1053,7 @@ namespace SensorManager
 				for (i = 1; i < strSplit.Length; i++)
 				{
 					strQuality = (strSplit[i].Substring(0, 7)).Split(new char[] { '/' });
-					dataGridViewWiFi[1, i-1].Value = strQuality[0];
+					dataGridViewWiFi[1, i-1].Value = Convert.ToInt16(strQuality[0]);
 					QualitatInt = Convert.ToInt16(strQuality[0]);
 					
 					// omplir columna imatges

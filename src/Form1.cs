@@ -292,10 +292,7 @@ namespace SensorManager
                             // disabled and labelSat is given the "v" marker.
                             if (Convert.ToString((char)byDataRead[2]) == "<")
                             {
-                                // This condition assigns true to Enabled instead of comparing, so
-                                // the block always runs and the first tab is enabled as a side
-                                // effect.
-                                if (tabControlTA120.TabPages[0].Enabled = true)
+                                if (tabControlTA120.TabPages[0].Enabled == true)
                                 {
                                     boNivellNormal = false;
                                     buttonPlus.Enabled = false;
@@ -864,7 +861,7 @@ namespace SensorManager
                     }
                 }
                 //Byte de datos perdidos
-                if (myTimer(LastDteTime, 2000) == false)
+                if (myTimer(LastDteTime, 3000) == false)
                 {
                     if (BytesToRead == 0)
                     {
