@@ -1053,8 +1053,8 @@ namespace SensorManager
 				for (i = 1; i < strSplit.Length; i++)
 				{
 					strQuality = (strSplit[i].Substring(0, 7)).Split(new char[] { '/' });
-					dataGridViewWiFi[1, i-1].Value = Convert.ToInt16(strQuality[0]);
 					QualitatInt = Convert.ToInt16(strQuality[0]);
+					dataGridViewWiFi[1, i-1].Value = QualitatInt;
 					
 					// omplir columna imatges
 					if (QualitatInt < 20)
