@@ -775,20 +775,20 @@ namespace SensorManager
                             {
                                 strRespostaModulWifi += (char)byDataRead[k];
                             }
-                            String[] stringSeparator = strRespostaModulWifi.Split('#');
-                            for (int k = 2; k < stringSeparator.Length; k++)
+                            String[] strXarxes = strRespostaModulWifi.Split('#');
+                            for (int k = 2; k < strXarxes.Length; k++)
                             {
                                 // Each entry's first five characters are skipped; the space-separated
                                 // token 4, cut at CR, is the SSID, and token 2 goes into the second
                                 // column, which is used for sorting. A shorter entry throws, and the
                                 // catch keeps the rows added before it.
-                                String[] stringSeparatorINT2 = stringSeparator[k].Substring(5).Split(' ');
-                                String[] stringSeparatorSSID = stringSeparatorINT2[4].Split('\r');
+                                String[] strCamps = strXarxes[k].Substring(5).Split(' ');
+                                String[] strSSID = strCamps[4].Split('\r');
 
-                                dataGridViewWiFi.Rows.Add(stringSeparatorSSID[0]);
+                                dataGridViewWiFi.Rows.Add(strSSID[0]);
                                 // Row index k - 2 holds because rows were cleared above and each pass
                                 // adds exactly one row.
-                                dataGridViewWiFi[1, k - 2].Value = stringSeparatorINT2[2];
+                                dataGridViewWiFi[1, k - 2].Value = strCamps[2];
                             }
                             // The sort uses the column's text, so numbers are ordered as strings; for
                             // example "10" sorts before "9".
@@ -831,7 +831,7 @@ namespace SensorManager
             byte[] bRecieved = new byte[1];
             byte bLastByte = new byte();
             int intBytesRead;
-            int BytesToRead = 0;
+            int intBytesInBuffer = 0;
             long LastDteTime = 0;
             bool boFinalSent = false;
             int intBytesNum = 0;
@@ -839,12 +839,12 @@ namespace SensorManager
             try
             {
                 //Buscar byte inicio, tabién por si falla la transmisión
-                BytesToRead = 0;
+                intBytesInBuffer = 0;
                 LastDteTime = DateTime.Now.Ticks;
 
                 // Any bytes received before the start byte 2 are thrown away, so the reader can
                 // resync after a broken transmission.
-                while (BytesToRead < 1 && myTimer(LastDteTime, 3000) == true)
+                while (intBytesInBuffer < 1 && myTimer(LastDteTime, 3000) == true)
                 {
                     if (serialConnection1.BytesToRead > 0)
                     {
@@ -854,8 +854,8 @@ namespace SensorManager
                         {
                             if (bRecieved[0] == (byte)2) //Byte Inicio
                             {
-                                Buffer[BytesToRead] = bRecieved[0];
-                                BytesToRead = BytesToRead + 1;
+                                Buffer[intBytesInBuffer] = bRecieved[0];
+                                intBytesInBuffer = intBytesInBuffer + 1;
                             }
                         }
                     }
@@ -863,7 +863,7 @@ namespace SensorManager
                 //Byte de datos perdidos
                 if (myTimer(LastDteTime, 3000) == false)
                 {
-                    if (BytesToRead == 0)
+                    if (intBytesInBuffer == 0)
                     {
                         return 0;
                     }
@@ -877,16 +877,16 @@ namespace SensorManager
 
                 LastDteTime = DateTime.Now.Ticks; //Segunda buqueja
 
-                while (BytesToRead < 2 && myTimer(LastDteTime, 3000) == true)
+                while (intBytesInBuffer < 2 && myTimer(LastDteTime, 3000) == true)
                 {
                     if (serialConnection1.BytesToRead > 0)
                     {
                         intBytesRead = serialConnection1.Read(bRecieved, 0, 1);
                         if (intBytesRead > 0)
                         {
-                            Buffer[BytesToRead] = bRecieved[0];
+                            Buffer[intBytesInBuffer] = bRecieved[0];
                             bLastByte = bRecieved[0];
-                            BytesToRead = BytesToRead + 1;
+                            intBytesInBuffer = intBytesInBuffer + 1;
                         }
                     }
                     // DoEvents keeps the form responsive while waiting, but it also lets other UI
@@ -962,19 +962,19 @@ namespace SensorManager
                 }
 
                 //Resta de bytes SERDAT
-                while (BytesToRead < intBytesNum && myTimer(LastDteTime, 20000) == true && boFinalSent == false)
+                while (intBytesInBuffer < intBytesNum && myTimer(LastDteTime, 20000) == true && boFinalSent == false)
                 {
                     if (serialConnection1.BytesToRead > 0)
                     {
                         intBytesRead = serialConnection1.Read(bRecieved, 0, 1);
                         if (intBytesRead > 0)
                         {
-                            Buffer[BytesToRead] = bRecieved[0];
+                            Buffer[intBytesInBuffer] = bRecieved[0];
                             if (bRecieved[0] == (byte)3)
                             {
                                 boFinalSent = true;
                             }
-                            BytesToRead = BytesToRead + 1;
+                            intBytesInBuffer = intBytesInBuffer + 1;
                         }
                     }
                     Application.DoEvents();
