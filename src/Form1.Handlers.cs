@@ -52,7 +52,7 @@ namespace SensorManager
 						break;
 
 					case "tabPageServer":
-						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= 1.20m)
 						{
 							boReport = true;
 							if (boPassword)
@@ -182,7 +182,7 @@ namespace SensorManager
 						break;
 
 					case "tabPageModem":
-						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= 1.20m)
 						{
 							boReport = true;
 							if (boPassword)
@@ -259,7 +259,7 @@ namespace SensorManager
 						break;
 
 					case "tabPageEthernet":
-						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= 1.20m)
 						{
 							boReport = true;
 							if (boPassword)
@@ -351,7 +351,7 @@ namespace SensorManager
 						break;
 
 					case "tabPageWiFi":
-						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= 1.20m)
 						{
 							boReport = true;
 							if (boPassword)
@@ -472,7 +472,7 @@ namespace SensorManager
 						break;
 
 					case "tabPageLoop":
-						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+						if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) >= 1.20m)
 						{
 							boReport = true;
 							if (boPassword)
@@ -786,7 +786,7 @@ namespace SensorManager
 			buttonOK.BackColor = Color.FromArgb(100, 153, 255);
 			labelSaved.Text = "";
 			OmpleProtocols();
-			if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) < Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+			if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) < 1.20m)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -809,7 +809,7 @@ namespace SensorManager
 			buttonOK.Text = rm.GetString("Guardar ethernet");
 			buttonOK.BackColor = Color.FromArgb(150, 153, 255);
 			labelSaved.Text = "";
-			if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) < Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+			if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) < 1.20m)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -832,7 +832,7 @@ namespace SensorManager
 			buttonOK.Text = rm.GetString("Guardar modem");
 			buttonOK.BackColor = Color.FromArgb(200, 153, 255);
 			labelSaved.Text = "";
-			if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) < Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+			if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) < 1.20m)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -855,7 +855,7 @@ namespace SensorManager
 			buttonOK.Text = rm.GetString("Guardar wifi");
 			buttonOK.BackColor = Color.FromArgb(220, 153, 255);
 			labelSaved.Text = "";
-			if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) < Decimal.Parse("1.20", CultureInfo.InvariantCulture))
+			if (Decimal.Parse(strVersion, CultureInfo.InvariantCulture) < 1.20m)
 			{
 				buttonOK.Enabled = false;
 			}
@@ -967,12 +967,9 @@ namespace SensorManager
 		
 		void dataGridViewWiFi_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
-			string strAux = "";
-
 			if (e.RowIndex >= 0)
 			{
-				strAux = dataGridViewWiFi[0,e.RowIndex].Value.ToString();
-				textBoxESSID.Text = strAux;
+				textBoxESSID.Text = dataGridViewWiFi[0,e.RowIndex].Value.ToString();
 			}
 		}
 

@@ -290,7 +290,7 @@ namespace SensorManager
                         {
                             // '<' at index 2 marks an under-range reading; the level buttons are
                             // disabled and labelSat is given the "v" marker.
-                            if (Convert.ToString((char)byDataRead[2]) == "<")
+                            if (byDataRead[2] == '<')
                             {
                                 if (tabControlTA120.TabPages[0].Enabled == true)
                                 {
@@ -308,7 +308,7 @@ namespace SensorManager
                                 // reply has set strVersion, Decimal.Parse throws and the catch
                                 // hides the tab control. On the settings pages the Pestanya
                                 // methods enable it, as the password allows.
-                                if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) < Decimal.Parse("1.20", System.Globalization.CultureInfo.InvariantCulture))
+                                if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) < 1.20m)
                                 {
                                     buttonOK.Enabled = false;
                                 }
@@ -322,7 +322,7 @@ namespace SensorManager
                             }
                             // '^' at index 3 marks an overload, and it overwrites any "v" set just
                             // above, so overload wins when both markers are present.
-                            if (Convert.ToString((char)byDataRead[3]) == "^")
+                            if (byDataRead[3] == '^')
                             {
                                 labelSat.Text = "^";
                                 labelSat.Visible = true;
@@ -385,7 +385,7 @@ namespace SensorManager
                             }
                             // Modem signal is read from 17–19 only on firmware 1.20 or later,
                             // which matches the 27-byte 'S' length ReadPaquet expects there.
-                            if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", System.Globalization.CultureInfo.InvariantCulture) && boModem == true)
+                            if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= 1.20m && boModem == true)
                             {
                                 strCobTemp = "" + (char)byDataRead[17] + (char)byDataRead[18] + (char)byDataRead[19];
                                 intCoverageLevel = Convert.ToInt32(strCobTemp);
@@ -426,7 +426,7 @@ namespace SensorManager
                             // WiFi signal at 22–24 needs firmware 3.00 or later. Only four bands
                             // are used here with a 30% split, and image index 15 is skipped; if
                             // both modem and WiFi apply, the WiFi icon overwrites the modem icon.
-                            if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= Decimal.Parse("3.00", System.Globalization.CultureInfo.InvariantCulture) && boWifi == true)
+                            if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= 3.00m && boWifi == true)
                             {
                                 strCobTemp = "" + (char)byDataRead[22] + (char)byDataRead[23] + (char)byDataRead[24];
                                 intCoverageLevel = Convert.ToInt32(strCobTemp);
@@ -471,7 +471,7 @@ namespace SensorManager
                             // appended one character at a time onto the existing control text, so
                             // those controls must be empty before the request or the values pile
                             // up.
-                            if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", System.Globalization.CultureInfo.InvariantCulture))
+                            if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= 1.20m)
                             {
                                 strInterface = "";
                                 // The loop reads byteDataRead[k + 2], so each CR LF is counted at
@@ -829,7 +829,7 @@ namespace SensorManager
         {
 
             byte[] bRecieved = new byte[1];
-            byte bLastByte = new byte();
+            byte bLastByte = 0;
             int intBytesRead;
             int intBytesInBuffer = 0;
             long LastDteTime = 0;
@@ -839,7 +839,6 @@ namespace SensorManager
             try
             {
                 //Buscar byte inicio, tabién por si falla la transmisión
-                intBytesInBuffer = 0;
                 LastDteTime = DateTime.Now.Ticks;
 
                 // Any bytes received before the start byte 2 are thrown away, so the reader can
@@ -852,7 +851,7 @@ namespace SensorManager
 
                         if (intBytesRead > 0)
                         {
-                            if (bRecieved[0] == (byte)2) //Byte Inicio
+                            if (bRecieved[0] == 2) //Byte Inicio
                             {
                                 Buffer[intBytesInBuffer] = bRecieved[0];
                                 intBytesInBuffer = intBytesInBuffer + 1;
@@ -913,7 +912,7 @@ namespace SensorManager
                         intBytesNum = 48;
                         break;
                     case (byte)'P':
-                        if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", System.Globalization.CultureInfo.InvariantCulture))
+                        if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= 1.20m)
                         {
                             // 334 is less than the 535 the 'P' parser scans, so bytes past 334
                             // stay from an earlier read or remain zero.
@@ -926,7 +925,7 @@ namespace SensorManager
                         intBytesNum = 9;
                         break;
                     case (byte)'S':
-                        if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= Decimal.Parse("1.20", System.Globalization.CultureInfo.InvariantCulture))
+                        if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= 1.20m)
                         {
                             intBytesNum = 27;
                         }
@@ -970,7 +969,7 @@ namespace SensorManager
                         if (intBytesRead > 0)
                         {
                             Buffer[intBytesInBuffer] = bRecieved[0];
-                            if (bRecieved[0] == (byte)3)
+                            if (bRecieved[0] == 3)
                             {
                                 boFinalSent = true;
                             }
@@ -1043,8 +1042,7 @@ namespace SensorManager
         {
             try
             {
-                Process Proc;
-                Proc = new Process();
+                Process Proc = new Process();
                 Proc.StartInfo.FileName = filename;
                 // Shell execute opens the file with whatever program is registered for .pdf.
                 Proc.StartInfo.UseShellExecute = true;

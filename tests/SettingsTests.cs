@@ -103,7 +103,7 @@ namespace SensorManager.Tests
         {
             using (var sensor = new Sensor())
             {
-                var port = (SerialPort)null;
+                SerialPort port = null;
                 Run(sensor,
                     Started(),
                     Unlock(),
@@ -186,7 +186,7 @@ namespace SensorManager.Tests
         {
             using (var sensor = new Sensor("--modules", "WB", "--network", "office:65:45", "--network", "lab:9:80", "--network", "guest:40:60"))
             {
-                var grid = (DataGridView)null;
+                DataGridView grid = null;
                 Run(sensor,
                     Started(),
                     Unlock(),
