@@ -474,7 +474,7 @@ namespace SensorManager
                             if (Decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture) >= 1.20m)
                             {
                                 strInterface = "";
-                                // The loop reads byteDataRead[k + 2], so each CR LF is counted at
+                                // The loop reads byDataRead[k + 2], so each CR LF is counted at
                                 // k while the character two bytes later is the first character of
                                 // the next field. Trim drops whitespace characters, so spaces
                                 // inside a value are lost.

@@ -2,9 +2,9 @@
 """Stand-in for the sound-level sensor, which is a device and is not here.
 
 python3 stubs/sensor.py LINK [options] opens a pseudo-terminal, links LINK to it and answers
-the program's frames (byte 2, a letter, text, byte 3) from its own state, as ../shared/DESIGN.md
-sets out the serial protocol. It prints each command it receives on a line of its own, keeps
-what 'C' and 'A' send for as long as it runs, and drops a reply that nobody reads."""
+the program's frames (byte 2, a letter, text, byte 3) from its own state. It prints each
+command it receives on a line of its own, keeps what 'C' and 'A' send for as long as it runs,
+and drops a reply that nobody reads."""
 import argparse, os, pty, select, signal, sys, time, tty
 
 parser = argparse.ArgumentParser()
