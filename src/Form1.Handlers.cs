@@ -913,14 +913,14 @@ namespace SensorManager
 			string strLand = "";
 			string strCOM = "";
 			string strInterface = "";
-			string strPassword = "";
+			string strHash = "";
 			
 			string XMLfitxer = strAppDataPath + "\\CSM.xml";
 
 			strLand = XmlReadConfiguration("Culture");
 			strCOM = XmlReadConfiguration("COM");
 			strInterface = XmlReadConfiguration("Interface");
-			strPassword = XmlReadConfiguration("Hash");
+			strHash = XmlReadConfiguration("Hash");
 
 			XmlTextWriter textWriter = new XmlTextWriter(XMLfitxer, null);
 			textWriter.Formatting = Formatting.Indented;
@@ -931,7 +931,7 @@ namespace SensorManager
 				textWriter.WriteElementString("Culture", strLand);
 				textWriter.WriteElementString("COM", strCOM);
 				textWriter.WriteElementString("Interface", strInterface);
-				textWriter.WriteElementString("Hash", strPassword);
+				textWriter.WriteElementString("Hash", strHash);
 
 				textWriter.WriteEndElement();
 				textWriter.WriteEndDocument();
